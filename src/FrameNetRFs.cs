@@ -1,0 +1,9 @@
+namespace wMBus_Util
+{
+    public partial class FrameNetRFs : BazeFrame
+    {
+        public FrameNetRFs()
+        {
+        }
+    }
+}

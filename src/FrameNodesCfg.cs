@@ -1,0 +1,9 @@
+namespace wMBus_Util
+{
+    public partial class FrameNodesCfg : BazeFrame
+    {
+        public FrameNodesCfg()
+        {
+        }
+    }
+}

@@ -21,6 +21,16 @@ namespace wMBus_Util
         public string GetBWName() { return nameBtnW; }
         public string GetBCName() { return nameBtnC; }
 
+        /// <summary>
+        /// Причина неудачи обмена функцией func для списка вкладки.
+        /// </summary>
+        protected static string Fault(RoutDrv rd, TypeFunc func)
+        {
+            if (rd.TpRes == TypeResponse.trNoResp)
+                return ": нет ответа";
+            return func == 0 ? ": отказ, программа не зарегистрирована" : ": ошибочный ответ";
+        }
+
         public virtual void Read(RoutDrv rd) { }
         public virtual void Write(RoutDrv wr) { }
         public virtual void Clear(RoutDrv wr) { }

@@ -20,7 +20,7 @@ namespace wMBus_Util
 
         public string getNodeStr()
         {
-            return "узел " + idxNode + " (ID: " + myNode.ID.ToString("X").PadLeft(8, '0') + ")";
+            return "ID " + myNode.ID.ToString("X").PadLeft(8, '0') + " (узел " + idxNode + ")";
         }
     }
 }

@@ -135,7 +135,7 @@ namespace wMBus_Util
             if (transitConnection != null)
             {
                 pdu = transitConnection.Receive();
-                if ((pdu != null) && (pdu.Length > 4) && (pdu[0] == 0) && (pdu[1] == 2))
+                if ((pdu != null) && (pdu.Length > 8) && (pdu[0] == 0) && (pdu[1] == 2))
                 {
                     UInt16 tcrc = RoutDrv.getCRC(pdu, pdu.Length - 2);
                     UInt16 crc = (UInt16)(pdu[pdu.Length - 2] + 0x100 * pdu[pdu.Length - 1]);
@@ -182,11 +182,9 @@ namespace wMBus_Util
         /// </summary>
         public override int setTimeOut(int tm_out)
         {
-            // Values above 65535 wrap when cast before the 20000 cap is applied. The transit
+            // Capped at 20000 before the cast, so larger values do not wrap. The transit
             // connection still gets the uncapped tm_out.
-            ssduTimeout = (UInt16)tm_out;
-            if (ssduTimeout > 20000)
-                ssduTimeout = 20000;
+            ssduTimeout = (UInt16)Math.Min(tm_out, 20000);
 
             if (transitConnection != null)
                 return transitConnection.setTimeOut(tm_out);

@@ -50,9 +50,9 @@ namespace wMBus_Util
         }
 
         /// <summary>
-        /// In the older layout, the data.Length checks look at the whole array and ignore pos.
+        /// In the older layout, the length checks count the bytes from pos to the end of the array.
         /// Groups are only 16 bits wide, and when absent they default to 0xffff. snEP is read only
-        /// when the array is exactly 18 bytes long.
+        /// when exactly 18 bytes remain.
         /// </summary>
         public void Init(byte[] data, int pos, float rout_ver)
         {
@@ -77,12 +77,12 @@ namespace wMBus_Util
                 idxEP = data[pos + 5];
                 MainRef = (Int16)(data[pos + 6] + data[pos + 7] * 0x100);
                 AdditRef = (Int16)(data[pos + 8] + data[pos + 9] * 0x100);
-                if (data.Length >= 14)
+                if (data.Length - pos >= 14)
                     GroupMask = (ushort)(data[pos + 10] + data[pos + 11] * 0x100);
                 else
                     GroupMask = 0xffff;
 
-                if (data.Length == 18)
+                if (data.Length - pos == 18)
                 {
                     snEP = (uint)(data[pos + 12] + data[pos + 13] * 0x100 + data[pos + 14] * 0x10000 + data[pos + 15] * 0x1000000);
                 }

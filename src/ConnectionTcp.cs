@@ -58,6 +58,7 @@ namespace wMBus_Util
 
         public override bool Connect()
         {
+            Disconnect();
             tcpClient = new TcpClient();
             try
             {
@@ -82,9 +83,10 @@ namespace wMBus_Util
                     }
                     System.Threading.Thread.Sleep(2);
                 }
+                Disconnect();
                 return false;
             }
-            catch { return false; }
+            catch { Disconnect(); return false; }
         }
 
         public override bool Disconnect()
@@ -103,6 +105,7 @@ namespace wMBus_Util
                 try { if (tcpClient.Connected) { tcpClient.Client.Disconnect(false); } }
                 catch { };
             }
+            tcpClient.Close();
             tcpClient = null;
             return true;
         }

@@ -87,7 +87,9 @@ namespace wMBus_Util
         private void RunOp(Action<RoutDrv> op)
         {
             rd.OpName = "";
+            btnConnect.Enabled = false; // the exchange keeps the window live while it waits for a reply
             op(rd);
+            btnConnect.Enabled = true;
             lblStatus.Text = rd.OpName + ": " + (rd.TpRes == TypeResponse.trOk ? "выполнено" :
                 rd.TpRes == TypeResponse.trNoResp ? "нет ответа" : "ошибочный ответ");
         }

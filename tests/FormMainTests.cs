@@ -3,6 +3,7 @@ using Xunit;
 
 namespace wMBus_Util.Tests
 {
+    [Collection("ini")]
     public class FormMainTests
     {
         [Fact]
@@ -31,6 +32,17 @@ namespace wMBus_Util.Tests
                 var status = ((StatusStrip)form.Controls.Find("statusStrip1", true)[0]).Items[0];
                 Assert.Equal("Неверная строка подключения", status.Text);
                 Assert.Equal("Подключить", connect.Text);
+
+                int port;
+                var router = Stand.Start(out port);
+                form.Controls.Find("tbCon", true)[0].Text = "router;0;False;00000000;typeConTCP;127.0.0.1;" + port + ";1000;1000;20;50";
+                connect.PerformClick();
+                // «Отключить» pressed while the read waits for the reply
+                form.BeginInvoke((MethodInvoker)connect.PerformClick);
+                read.PerformClick();
+                router.Stop();
+                Assert.Equal("Поиск сети RFs: выполнено", status.Text);
+                Assert.Equal("Отключить", connect.Text);
             }
         }
     }

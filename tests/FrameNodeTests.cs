@@ -68,6 +68,15 @@ namespace wMBus_Util.Tests
         }
 
         [Fact]
+        public void OldNodeIsReadWithinItsRecord()
+        {
+            Assert.Equal(0xFFFFu, new MNode(new byte[4 + 10], 4, 1.05f).GroupMask);
+            var data = new byte[4 + 18];
+            data[4 + 12] = 0x2A;
+            Assert.Equal(0x2Au, new MNode(data, 4, 1.05f).snEP);
+        }
+
+        [Fact]
         public void RssiBelowMinimumIsMarked()
         {
             RouterStub.Router router;

@@ -8,10 +8,11 @@ using Xunit;
 
 namespace wMBus_Util.Tests
 {
+    [Collection("ini")]
     public class RoutDrvTests
     {
         // A peer on loopback that takes one request and answers with the given bytes (or nothing).
-        private static byte[] Exchange(byte[] reply, Func<RoutDrv, byte[]> call, out RoutDrv rd, out byte[] request)
+        private static byte[] Exchange(byte[] reply, Func<RoutDrv, byte[]> call, out RoutDrv rd, out byte[] request, bool ssdu = false)
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);
             listener.Start();
@@ -31,8 +32,9 @@ namespace wMBus_Util.Tests
             peer.Start();
             var con = Stand.Tcp(((IPEndPoint)listener.LocalEndpoint).Port);
             con.respTimeout = 300;
-            Assert.True(con.Connect());
-            rd = new RoutDrv(con);
+            Connection link = ssdu ? new ConnectionSsdu { transitConnection = con } : (Connection)con;
+            Assert.True(link.Connect());
+            rd = new RoutDrv(link);
             var res = call(rd);
             peer.Join();
             listener.Stop();
@@ -90,6 +92,9 @@ namespace wMBus_Util.Tests
             Assert.Equal(TypeResponse.trBadResp, rd.TpRes);
 
             Assert.Null(Exchange(null, read, out rd, out request));
+            Assert.Equal(TypeResponse.trNoResp, rd.TpRes);
+
+            Assert.Null(Exchange(WithCrc(0, 2, 7, 0, 0), read, out rd, out request, true));
             Assert.Equal(TypeResponse.trNoResp, rd.TpRes);
         }
 

@@ -3,7 +3,6 @@ using Xunit;
 
 namespace wMBus_Util.Tests
 {
-    [Collection("ini")]
     public class FormMainTests
     {
         [Fact]

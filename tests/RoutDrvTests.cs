@@ -8,7 +8,6 @@ using Xunit;
 
 namespace wMBus_Util.Tests
 {
-    [Collection("ini")]
     public class RoutDrvTests
     {
         // A peer on loopback that takes one request and answers with the given bytes (or nothing).

@@ -151,7 +151,7 @@ namespace wMBus_Util
         }
 
 
-        public virtual void Prapare()
+        public virtual void Prepare()
         {
         }
 
@@ -172,7 +172,7 @@ namespace wMBus_Util
         {
             if (IsConnected())
             {
-                Prapare();
+                Prepare();
                 Transmit(buf, 0, buf.Length);
                 var rx = Receive();
                 // Incremented even when the reply is null, so a lost reply moves on to the next

@@ -151,7 +151,7 @@ namespace wMBus_Util
         /// Drops leftover bytes so that doReceive does not take a stale reply as the answer to the
         /// next request.
         /// </summary>
-        public override void Prapare()
+        public override void Prepare()
         {
             port.DiscardInBuffer();
             port.DiscardOutBuffer();

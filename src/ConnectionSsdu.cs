@@ -171,10 +171,10 @@ namespace wMBus_Util
         /// <summary>
         /// Подготовка посредника между хостом и модемом.
         /// </summary>
-        public override void Prapare()
+        public override void Prepare()
         {
             if (transitConnection != null)
-                transitConnection.Prapare();
+                transitConnection.Prepare();
         }
 
         /// <summary>

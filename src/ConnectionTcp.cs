@@ -161,7 +161,7 @@ namespace wMBus_Util
             return ret;
         }
 
-        public override void Prapare()
+        public override void Prepare()
         {
         }
 

@@ -54,7 +54,7 @@ namespace wMBus_Util
                 // The address write is tried even when lifting protection seemingly failed without
                 // a bad response, since the loop breaks before reaching here only in that case.
                 isDone = (null != rd.PutPrmSn(myNode.ID.ToString("X").PadLeft(8, '0'),
-                           (TypeFunc)rd.WrKey, (TypePrm)21, 0, new byte[1] { NetAdr }));
+                           (TypeFunc)rd.WrKey, TypePrm.tpNetAdr, 0, new byte[1] { NetAdr }));
 
 
 

@@ -17,12 +17,12 @@ namespace wMBus_Util
         }
 
         /// <summary>
-        /// date must hold at least 3 bytes. The layout matches ToByteArray.
+        /// data must hold at least 3 bytes. The layout matches ToByteArray.
         /// </summary>
-        public MEndPoint(byte[] date)
+        public MEndPoint(byte[] data)
         {
-            TypeEP = (UInt16)(date[0] + 0x100 * date[1]);
-            NodeIdx = date[2];
+            TypeEP = (UInt16)(data[0] + 0x100 * data[1]);
+            NodeIdx = data[2];
         }
 
         /// <summary>

@@ -29,9 +29,9 @@ namespace wMBus_Util
             }
             for (int i = 1; i <= nodes.Length; i++)
             {
-                tasks.Add(new TaskSetWmAdr { NetAdr = (byte)nodes[i - 1].NetAdr, idxNode = i, myNode = nodes[i - 1], routSofVer = ver });
+                tasks.Add(new TaskSetWmAdr { NetAdr = (byte)nodes[i - 1].NetAdr, idxNode = i, myNode = nodes[i - 1], routSoftVer = ver });
                 tasks.Add(new TaskSetRfNode { PathToNode = MPathToNode.GetMainPath(nodes, i), NetNum = host.NetNum, PaLevel = host.PaRfLevel,
-                    RfUseKey = host.RfUseKey, RfKey = host.RfKey, idxNode = i, myNode = nodes[i - 1], routSofVer = ver });
+                    RfUseKey = host.RfUseKey, RfKey = host.RfKey, idxNode = i, myNode = nodes[i - 1], routSoftVer = ver });
             }
             foreach (TaskBaze task in tasks)
                 lbTasks.Items.Add(task.ToString());

@@ -84,14 +84,14 @@ namespace wMBus_Util
         /// Преобразует путь в массив используемый в протоколе.
         /// </summary>
         /// <returns>Последовательность байт для отправки в сообщении.</returns>
-        public byte[] ToByteArray(float sofVer)
+        public byte[] ToByteArray(float softVer)
         {
             // In version 3 each hop takes two little-endian bytes. Older versions keep only the
             // low byte of each address.
             if (len == 0)
                 return new byte[0];
 
-            if (sofVer >= 3)
+            if (softVer >= 3)
             {
                 byte[] tmp = new byte[len * 2];
                 for (int i = 0; i < len; i++)

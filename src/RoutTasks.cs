@@ -94,9 +94,9 @@ namespace wMBus_Util
             if (this.PathToNode.len < 2) return isDone;
             // Versions 3 and above add two zero bytes after the header and a longer tail. Versions
             // below 2 send nothing and return false.
-            if (routSofVer >= 3)
+            if (routSoftVer >= 3)
             {
-                byte[] pathToNode = this.PathToNode.ToByteArray(routSofVer);
+                byte[] pathToNode = this.PathToNode.ToByteArray(routSoftVer);
 
                 byte[] aBuff = new byte[3 + pathToNode.Length + 19];
 
@@ -152,9 +152,9 @@ namespace wMBus_Util
                 return isDone;
             }
 
-            if (routSofVer >= 2)
+            if (routSoftVer >= 2)
             {
-                byte[] pathToNode = this.PathToNode.ToByteArray(routSofVer);
+                byte[] pathToNode = this.PathToNode.ToByteArray(routSoftVer);
 
                 byte[] aBuff = new byte[1 + pathToNode.Length + 6];
 

@@ -11,7 +11,7 @@ namespace wMBus_Util
         public int idxNode;
         public MNode myNode;
         public int FreeRfKoef;
-        public float routSofVer;
+        public float routSoftVer;
 
         public virtual bool Run(RoutDrv rd)
         {

@@ -19,7 +19,7 @@ namespace wMBus_Util.Tests
             Assert.Equal(30, adr.NetAdr);
             Assert.Equal(3, rf.idxNode);
             Assert.Equal(0x3456789Au, rf.myNode.ID);
-            Assert.Equal(3.05f, rf.routSofVer);
+            Assert.Equal(3.05f, rf.routSoftVer);
             Assert.Equal("0->10->20->30", rf.PathToNode.ToString());
             Assert.Equal(0, ((TaskSetRfNode)frame.tasks[9]).PathToNode.len);
             Assert.Equal(new byte[] { 5, 7, 0 }, new[] { rf.NetNum, rf.PaLevel, rf.RfUseKey });

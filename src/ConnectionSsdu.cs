@@ -31,7 +31,7 @@ namespace wMBus_Util
         public ConnectionSsdu()
         {
             typeCon = TypeCon.typeConSSDU;
-            ssduPort = (2);
+            ssduPort = 2;
             ssduTimeout = 1000;
             transitConnection = new ConnectionSerial();
         }

@@ -70,10 +70,10 @@ namespace wMBus_Util
             }
             else
             {
-                NetAdr = (UInt16)(data[pos + 0]);
+                NetAdr = data[pos + 0];
                 // The older format has a single-byte NetAdr and a 3-byte ID.
                 ID = (UInt32)(data[pos + 1] + (data[pos + 2] << 8) + (data[pos + 3] << 16));
-                SoftVer = (byte)(data[pos + 4]);
+                SoftVer = data[pos + 4];
                 idxEP = data[pos + 5];
                 MainRef = (Int16)(data[pos + 6] + data[pos + 7] * 0x100);
                 AdditRef = (Int16)(data[pos + 8] + data[pos + 9] * 0x100);
@@ -264,12 +264,12 @@ namespace wMBus_Util
         {
             // snEP is not saved, so it is reset to 0 or left unchanged after a round trip through
             // the INI file.
-            IniFiles.SetInt(INIFile, sect, "NetAdr", (int)NetAdr);
+            IniFiles.SetInt(INIFile, sect, "NetAdr", NetAdr);
             IniFiles.SetUInt32(INIFile, sect, "ID", ID);
             IniFiles.SetInt(INIFile, sect, "idxEP", idxEP);
             IniFiles.SetInt(INIFile, sect, "MainRef", MainRef);
             IniFiles.SetInt(INIFile, sect, "AdditRef", AdditRef);
-            IniFiles.SetInt(INIFile, sect, "SoftVer", (int)SoftVer);
+            IniFiles.SetInt(INIFile, sect, "SoftVer", SoftVer);
             IniFiles.SetUInt32(INIFile, sect, "GroupMask", GroupMask);
         }
 

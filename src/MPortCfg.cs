@@ -24,10 +24,10 @@ namespace wMBus_Util
         public MPortCfg(byte[] data)
         {
             baudrate = (UInt16)(data[0] + data[1] * 0x100);
-            type = (byte)(data[2]);
-            char_len = (byte)(data[3]);
-            parity = (byte)(data[4]);
-            num_stop = (byte)(data[5]);
+            type = data[2];
+            char_len = data[3];
+            parity = data[4];
+            num_stop = data[5];
         }
 
         /// <summary>
@@ -38,8 +38,8 @@ namespace wMBus_Util
         {
             try
             {
-                if (((p_cfg.type == type) && (p_cfg.char_len == char_len) && (p_cfg.parity == parity)
-                    && (p_cfg.num_stop == num_stop) && (p_cfg.baudrate == baudrate)) == true)
+                if ((p_cfg.type == type) && (p_cfg.char_len == char_len) && (p_cfg.parity == parity)
+                    && (p_cfg.num_stop == num_stop) && (p_cfg.baudrate == baudrate))
                 {
                     return true;
                 }
@@ -57,10 +57,10 @@ namespace wMBus_Util
             int i = 0;
             pdu[i++] = (byte)(baudrate);
             pdu[i++] = (byte)(baudrate >> 8);
-            pdu[i++] = (byte)(type);
-            pdu[i++] = (byte)(char_len);
-            pdu[i++] = (byte)(parity);
-            pdu[i++] = (byte)(num_stop);
+            pdu[i++] = type;
+            pdu[i++] = char_len;
+            pdu[i++] = parity;
+            pdu[i++] = num_stop;
             return pdu;
         }
     }

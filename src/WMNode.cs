@@ -65,13 +65,12 @@ namespace wMBus_Util
 
         public string GetMan()
         {
-            ushort man_id = man;
             byte[] m_id = new byte[3];
             // The three 5-bit groups become letters by adding 64. For example, 0x0421 gives "AAA".
-            m_id[0] = (byte)((man_id / (1024)) % 32 + 64);
-            m_id[1] = (byte)((man_id / (32)) % 32 + 64);
-            m_id[2] = (byte)((man_id) % 32 + 64);
-            return UTF8Encoding.ASCII.GetString(m_id);
+            m_id[0] = (byte)((man / 1024) % 32 + 64);
+            m_id[1] = (byte)((man / 32) % 32 + 64);
+            m_id[2] = (byte)(man % 32 + 64);
+            return Encoding.ASCII.GetString(m_id);
         }
 
         public string GetTypeDev()

@@ -2,7 +2,6 @@ using System;
 using System.IO.Ports;
 using System.Windows.Forms;
 using System.Threading;
-using System.Net.Sockets;
 
 namespace wMBus_Util
 {

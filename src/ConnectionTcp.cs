@@ -1,7 +1,5 @@
 using System;
 using System.Net.Sockets;
-using System.IO.Ports;
-using System.Management;
 using System.Windows.Forms;
 
 namespace wMBus_Util

@@ -130,7 +130,7 @@ namespace wMBus_Util
         {
             // Only the low 7 bits make up the version number. For example, 23 becomes
             // (23+100)/100, which prints as "1.23".
-            double spravSVer = (double)(SoftVer & 127) + 100;
+            double spravSVer = (SoftVer & 127) + 100;
             spravSVer = spravSVer / 100;
 
             if (ver >= 3)
